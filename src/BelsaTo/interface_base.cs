@@ -1,6 +1,5 @@
 using System;
 using Google.Protobuf;
-using Nova.Doc.Protocol;
 using HWND = System.Int32;
 
 namespace BelsaTo
