@@ -73,33 +73,30 @@ namespace BelsaTo
 
         public override void MoveScrollLeft()
         {
-            if (IsOpen && m_left_column[Sheet] > 1)
-            {
-                m_left_column[Sheet]--;
-            }
+            Scroll(m_left_column, -1);
         }
 
         public override void MoveScrollRight()
         {
-            if (IsOpen)
-            {
-                m_left_column[Sheet]++;
-            }
+            Scroll(m_left_column, 1);
         }
 
         public override void MoveScrollUp()
         {
-            if (IsOpen && m_top_row[Sheet] > 1)
-            {
-                m_top_row[Sheet]--;
-            }
+            Scroll(m_top_row, -1);
         }
 
         public override void MoveScrollDown()
         {
-            if (IsOpen)
+            Scroll(m_top_row, 1);
+        }
+
+        //窗口左上角移动一行或一列, 不越过 A1
+        private void Scroll( int[] cells, int step )
+        {
+            if (IsOpen && cells[Sheet] + step >= 1)
             {
-                m_top_row[Sheet]++;
+                cells[Sheet] += step;
             }
         }
 
