@@ -29,7 +29,7 @@ namespace BelsaTo.Tests
             Assert.Equal((960, 540, 0, 0), (reply.Width, reply.Height, reply.Left, reply.Top));
             Assert.Equal(worker.Process.Id, reply.Pid);
             Assert.Equal(0, reply.Index);
-            Assert.Contains("OFFICE_COMMAND_CREATE", worker.Log());
+            Assert.Contains("OfficeInstance Open (path=" + Deck, worker.Log());
         }
 
         [Fact]
