@@ -53,8 +53,10 @@ namespace BelsaTo
                 {
                     if (m_pipe_is_waiting)
                     {
-                        NamedPipeClientStream Closeclient = new NamedPipeClientStream(m_pipe_name);
-                        Closeclient.Connect(1);
+                        using (NamedPipeClientStream Closeclient = new NamedPipeClientStream(m_pipe_name))
+                        {
+                            try { Closeclient.Connect(1); } catch (TimeoutException) { }
+                        }
                     }
                     if (m_pipe_server.IsConnected)
                     {
@@ -81,7 +83,7 @@ namespace BelsaTo
                     {
                         int read_ret = m_pipe_server.Read(m_data, 0, m_max_len);
 
-                        if (m_need_close)
+                        if (m_need_close || read_ret == 0)
                         {
                             break;
                         }
@@ -111,9 +113,9 @@ namespace BelsaTo
             {
                 m_pipe_server.Write(data, 0, data_size);
                 m_pipe_server.Flush();
-
+                return true;
             }
-            return true;
+            return false;
         }
 
         private NamedPipeServerStream m_pipe_server;

@@ -1,4 +1,6 @@
+using System;
 using System.Diagnostics;
+using System.IO.Pipes;
 using Command = BelsaTo.OfficeCommunication.OFFICE_COMMAND_TYPE;
 
 namespace BelsaTo.Tests
@@ -34,6 +36,18 @@ namespace BelsaTo.Tests
         {
             using Worker worker = new Worker("ppt");
             Process.Start("kill", new[] { "-INT", worker.Process.Id.ToString() }).WaitForExit();
+            Assert.Equal(0, worker.WaitForExit());
+        }
+
+        [Fact]
+        public void ClosingThePipeEndsTheProgram()
+        {
+            string guid = Guid.NewGuid().ToString("N");
+            using Worker worker = new Worker(guid, "ppt");
+            using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", guid + "_office_instance", PipeDirection.InOut))
+            {
+                pipe.Connect(20000);
+            }
             Assert.Equal(0, worker.WaitForExit());
         }
     }
