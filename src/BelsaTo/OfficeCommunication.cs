@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Diagnostics;
 using Google.Protobuf;
 
@@ -824,7 +823,7 @@ namespace BelsaTo
                             OfficeCommandInfo retData = new OfficeCommandInfo()
                             {
                                 Type = officeCommandInfo.Type,
-                                Index = (int)this.m_office_instance.GetScaleValue()
+                                Index = this.m_office_instance.GetScaleValue()
                             };
 
                             int result = (retData.Index == 0) ? 0 : 1;

@@ -1,6 +1,4 @@
 using System;
-using Google.Protobuf;
-using HWND = System.Int32;
 
 namespace BelsaTo
 {
