@@ -26,7 +26,7 @@ namespace BelsaTo
             OFFICE_COMMAND_GET_ORIGINAL_WIDTH = 10,
             OFFICE_COMMAND_GET_ORIGINAL_HEIGHT = 11,
             OFFICE_COMMAND_GET_PAGE_COUNT = 12,
-            OFFICE_COMMAND_GET_CUG_PAGE = 13,
+            OFFICE_COMMAND_GET_CUR_PAGE = 13,
             OFFICE_COMMAND_SET_RESOLUTION = 14,
             OFFICE_COMMAND_UPDATE_PAGE = 15,
             OFFICE_COMMAND_LOOP_PLAY = 16,
@@ -529,9 +529,9 @@ namespace BelsaTo
                             Trace.WriteLine(string.Format("OfficeCommunication::DoReadDataCallback OFFICE_COMMAND_GET_PAGE_COUNT (path={0}) end.", this.m_path));
                         }
                         break;
-                    case OFFICE_COMMAND_TYPE.OFFICE_COMMAND_GET_CUG_PAGE:
+                    case OFFICE_COMMAND_TYPE.OFFICE_COMMAND_GET_CUR_PAGE:
                         {
-                            Trace.WriteLine(string.Format("OfficeCommunication::DoReadDataCallback OFFICE_COMMAND_GET_CUG_PAGE (path={0}) start.", this.m_path));
+                            Trace.WriteLine(string.Format("OfficeCommunication::DoReadDataCallback OFFICE_COMMAND_GET_CUR_PAGE (path={0}) start.", this.m_path));
                             OfficeCommandInfo retData = new OfficeCommandInfo()
                             {
                                 Type = officeCommandInfo.Type,
@@ -547,7 +547,7 @@ namespace BelsaTo
                             var ret_byteArray = retData.ToByteArray();
                             this.m_NamePipeServerRW.WriteData(ret_byteArray, ret_byteArray.Length);
 
-                            Trace.WriteLine(string.Format("OfficeCommunication::DoReadDataCallback OFFICE_COMMAND_GET_CUG_PAGE (path={0}) end.", this.m_path));
+                            Trace.WriteLine(string.Format("OfficeCommunication::DoReadDataCallback OFFICE_COMMAND_GET_CUR_PAGE (path={0}) end.", this.m_path));
                         }
                         break;
                     case OFFICE_COMMAND_TYPE.OFFICE_COMMAND_SET_RESOLUTION:

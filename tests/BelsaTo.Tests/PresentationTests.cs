@@ -110,7 +110,7 @@ namespace BelsaTo.Tests
             Goto(worker, 2);
             Assert.Equal(3, worker.Send(Command.OFFICE_COMMAND_GET_PAGE_COUNT).PageCount);
             Assert.DoesNotContain("GetCurrentPage", worker.Log());
-            Assert.Equal(2, worker.Send(Command.OFFICE_COMMAND_GET_CUG_PAGE).CurPage);
+            Assert.Equal(2, worker.Send(Command.OFFICE_COMMAND_GET_CUR_PAGE).CurPage);
             Assert.Contains("GetCurrentPage 2", worker.Log());
         }
 
